@@ -1,0 +1,6 @@
+namespace VelraTro.Security.Hardware.SolviTec
+{
+    internal class ThisAssembly
+    {
+    }
+}
