@@ -1,0 +1,6 @@
+namespace VelraTro.Security.Hardware.SolviTec.Abstractions
+{
+    public interface IModelBinderFactory : Security.IModelBinderFactory
+    {
+    }
+}

@@ -1,0 +1,16 @@
+using DotNetCore.CAP;
+using System;
+
+namespace VelraTro.Services
+{
+    public interface IBaseSubscriberService : ICapSubscribe
+    {
+    }
+
+    public abstract class BaseSubscriberService : IBaseSubscriberService
+    {
+        protected BaseSubscriberService(IServiceProvider provider)
+        {
+        }
+    }
+}
