@@ -10,6 +10,6 @@ namespace VelraTro.Security.Hardware.SolviTec.Subscriber
     /// </summary>
     internal interface IUnloadSubscriberService : IBaseSubscriberService, IDependency
     {
-        Task ReceivePowerRealtimeAsync(UnloadRequest request);
+        Task ReceiveUnloadRealtimeAsync(UnloadRequest request);
     }
 }

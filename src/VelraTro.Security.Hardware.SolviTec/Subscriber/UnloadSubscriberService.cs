@@ -36,7 +36,7 @@ namespace VelraTro.Security.Hardware.SolviTec.Subscriber
         /// <param name="request"></param>
         /// <returns></returns>
         [CapSubscribe("ReceiveUnloadRealtimeBySolviTec")]
-        public async Task ReceivePowerRealtimeAsync(UnloadRequest request)
+        public async Task ReceiveUnloadRealtimeAsync(UnloadRequest request)
         {
             if (!request.HasVal()) return;
 
@@ -49,7 +49,7 @@ namespace VelraTro.Security.Hardware.SolviTec.Subscriber
         /// <param name="item"></param>
         /// <returns></returns>
         [CapSubscribe("WriteUnloadRealtimeBySolviTec")]
-        public async Task WritePowerRealtimeAsync(UnloadItem item)
+        public async Task WriteUnloadRealtimeAsync(UnloadItem item)
         {
             if (!await ExecuteAsync(REALTIME, item))
             {
