@@ -26,13 +26,10 @@ namespace VelraTro.Security.Hardware.SolviTec.ModelBinding
         {
             try
             {
-                Object obj = null;
                 using (var stream = new MemoryStream(Encoding.UTF8.GetBytes(content)))
                 {
-                    obj = _serializer.Deserialize(stream);
+                    return Task.FromResult(ModelBindingResult.Success(_serializer.Deserialize(stream)));
                 }
-
-                return Task.FromResult(ModelBindingResult.Success(obj));
             }
             catch (Exception)
             {
